@@ -752,7 +752,7 @@ namespace LANNOTRA
             this.lbHumidity.Location = new System.Drawing.Point(8, 162);
             this.lbHumidity.Name = "lbHumidity";
             this.lbHumidity.Size = new System.Drawing.Size(94, 20);
-            this.lbHumidity.Text = "Temperature";
+            this.lbHumidity.Text = "Humidity";
             // 
             // lbHumidityVal
             // 

@@ -1,0 +1,77 @@
+using System;
+using System.Globalization;
+
+
+namespace LANNOTRA
+{
+    //Temperature, humidity and the high temperature alarm of a PIR-130 / PIR-230
+    //Every method returns 0 on success, non-zero on no reply or an invalid reply
+    public class AIProtocol
+    {
+        //ch 0: °C, 1: °F, 2: %RH; DCON fills fValue
+        public static short ReadAI(CIO io, ref CmdDebug cmd, short ch, short dataFormat, short type, ref float fValue, ref short iValue)
+        {
+            string data = null;
+            short ret = io.SendDCON(ref cmd, '#', ch.ToString(), ref data);
+            if (ret == 0 && !float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out fValue))
+                ret = 1;
+            return ret;
+        }
+
+        public static short DisableAI_Alarm(CIO io, ref CmdDebug cmd, short ch, short hiLo)
+        {
+            string data = null;
+            return io.SendDCON(ref cmd, '@', "DA", ref data);
+        }
+
+        //mode "M": momentary, "L": latch
+        public static short EnableSimpleAI_Alarm(CIO io, ref CmdDebug cmd, string mode)
+        {
+            string data = null;
+            return io.SendDCON(ref cmd, '@', "EA" + mode, ref data);
+        }
+
+        //The module has one alarm, the high limit, in °C
+        public static short SetSimpleAI_AlarmLimit(CIO io, ref CmdDebug cmd, short ch, short decimals, short hiLo, float value)
+        {
+            string data = null;
+            string limit = (value < 0 ? "-" : "+") + Math.Abs(value).ToString("000." + new string('0', decimals), CultureInfo.InvariantCulture);
+            return io.SendDCON(ref cmd, '@', "HI" + limit, ref data);
+        }
+
+        public static short GetSimpleAI_AlarmLimit(CIO io, ref CmdDebug cmd, short ch, short hiLo, ref float value)
+        {
+            string data = null;
+            short ret = io.SendDCON(ref cmd, '@', "RH", ref data);
+            if (ret == 0 && !float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+                ret = 1;
+            return ret;
+        }
+
+        public static short ClearAI_AlarmLatch(CIO io, ref CmdDebug cmd, short hiLo, short ch)
+        {
+            string data = null;
+            return io.SendDCON(ref cmd, '@', "CHC0", ref data);
+        }
+
+        //mode 0: disabled, 1: momentary, 2: latch; relay 0: off, 1: on; inputs bit 0: PIR, bit 1: AC input
+        public static short GetSimpleAI_AlarmStatus_DIO(CIO io, ref CmdDebug cmd, ref short mode, ref short relay, ref short inputs)
+        {
+            string data = null;
+            short ret = io.SendDCON(ref cmd, '@', "DI", ref data);
+            if (ret == 0 && !(CIO.ParseHex(data, 0, 1, ref mode) && CIO.ParseHex(data, 1, 2, ref relay) && CIO.ParseHex(data, 3, 2, ref inputs)))
+                ret = 1;
+            return ret;
+        }
+
+        //on 1: the high temperature alarm is active
+        public static short GetPIR_High_AlarmON(CIO io, ref CmdDebug cmd, ref short on)
+        {
+            string data = null;
+            short ret = io.SendDCON(ref cmd, '@', "RAO", ref data);
+            if (ret == 0 && !CIO.ParseHex(data, 0, 2, ref on))
+                ret = 1;
+            return ret;
+        }
+    }
+}
