@@ -1,7 +1,8 @@
 //Stand-in for one ICP DAS PIR-130 / PIR-230 module, which can't be had here (a device, not this project's code).
-//It plays the module on a TCP port of 127.0.0.1 in DCON, computing every reply from its own state, and prints
-//each request and its reply on a line. It is not the module's firmware.
-//Start: mono PirModule.exe <port> <PIR130|PIR230> <address> <protocol 0: DCON> <°C> <%RH> <PIR 0|1> <AC 0|1>
+//It plays the module on a TCP port of 127.0.0.1 in DCON or Modbus RTU (the map of src/C_/PIRModbus.cs),
+//computing every reply from its own state, and prints each request and its reply on a line (Modbus in hex).
+//It is not the module's firmware.
+//Start: mono PirModule.exe <port> <PIR130|PIR230> <address> <protocol 0: DCON, 1: Modbus RTU> <°C> <%RH> <PIR 0|1> <AC 0|1>
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,12 +19,12 @@ namespace LANNOTRA
     {
         public string ID;
         public int address;
-        public int protocol;            //0: DCON
+        public int protocol;            //0: DCON, 1: Modbus RTU
         public float temperature;       //°C
         public float humidity;          //%RH
         public bool pir;
         public bool ac;
-        //Settings: alarm mode 0-2, high limit °C x 100, sensitivity, luminance, relay ON time code, buzzer mode
+        //Settings, as the holding registers: alarm mode 0-2, high limit °C x 100, sensitivity, luminance, relay ON time code, buzzer mode
         public short[] hold = { 0, 3000, 5, 0, 0, 0 };
         public bool latched = false;
         private TcpListener listener;
@@ -43,7 +44,7 @@ namespace LANNOTRA
         {
             if (args.Length != 8)
             {
-                Console.WriteLine("usage: PirModule <port> <PIR130|PIR230> <address> <protocol 0: DCON> <°C> <%RH> <PIR 0|1> <AC 0|1>");
+                Console.WriteLine("usage: PirModule <port> <PIR130|PIR230> <address> <protocol 0: DCON, 1: Modbus RTU> <°C> <%RH> <PIR 0|1> <AC 0|1>");
                 return;
             }
             PirModule module = new PirModule(args[1], int.Parse(args[2]), int.Parse(args[3]), float.Parse(args[4], CultureInfo.InvariantCulture),
@@ -90,18 +91,17 @@ namespace LANNOTRA
                 while ((b = port.ReadByte()) >= 0)
                 {
                     request.Add((byte)b);
-                    if (b != '\r')
+                    if (protocol == 0 ? b != '\r' : request.Count < 8)
                         continue;
-                    string req = Encoding.ASCII.GetString(request.ToArray(), 0, request.Count - 1);
-                    string reply;
+                    byte[] req = request.ToArray(), reply;
                     lock (this)
                     {
-                        reply = Dcon(req);
+                        reply = protocol == 0 ? Ascii(Dcon(Encoding.ASCII.GetString(req, 0, req.Length - 1))) : Modbus(req);
                         Update();
                     }
-                    Console.WriteLine("{0} -> {1}", req, reply ?? "(no reply)");
+                    Console.WriteLine("{0} -> {1}", Show(req), reply == null ? "(no reply)" : Show(reply));
                     if (reply != null)
-                        port.Write(Encoding.ASCII.GetBytes(reply + "\r"), 0, reply.Length + 1);
+                        port.Write(reply, 0, reply.Length);
                     request.Clear();
                 }
             }
@@ -149,6 +149,68 @@ namespace LANNOTRA
                     return ok;
             }
             return "?" + aa;
+        }
+
+        private static byte[] Ascii(string reply)
+        {
+            return reply == null ? null : Encoding.ASCII.GetBytes(reply + "\r");
+        }
+
+        private string Show(byte[] frame)
+        {
+            return protocol == 0 ? Encoding.ASCII.GetString(frame).TrimEnd('\r') : BitConverter.ToString(frame);
+        }
+
+        //Functions 0x02, 0x03, 0x04 (count items from reg), 0x05, 0x06 (write value to reg); no reply to a bad CRC or another address
+        private byte[] Modbus(byte[] req)
+        {
+            if (req[0] != address || PIRModbus.CRC16(req, req.Length) != 0)
+                return null;
+            int fn = req[1], reg = req[2] << 8 | req[3], value = req[4] << 8 | req[5];
+            //discrete inputs in the order of PIRModbus: relay, PIR, AC, high alarm
+            int[] items = fn == 2 ? new int[] { Relay() ? 1 : 0, pir ? 1 : 0, ac ? 1 : 0, Alarm() ? 1 : 0 } : fn == 3 ? Array.ConvertAll(hold, h => (int)h) : fn == 4 ? Inputs() : null;
+            List<byte> reply = new List<byte> { req[0], req[1] };
+
+            if (items != null)
+            {
+                if (value < 1 || reg + value > items.Length)
+                    return Exception(req, 2);
+                reply.Add((byte)(fn == 2 ? 1 : value * 2));
+                int bits = 0;
+                for (int i = 0; i < value; i++)
+                {
+                    bits |= items[reg + i] << i;
+                    if (fn != 2)
+                        reply.AddRange(new byte[] { (byte)(items[reg + i] >> 8), (byte)items[reg + i] });
+                }
+                if (fn == 2)
+                    reply.Add((byte)bits);
+            }
+            else if (fn == 6 || fn == 5)
+            {
+                if (reg >= (fn == 6 ? hold.Length : 1))
+                    return Exception(req, 2);
+                if (fn == 6 ? !Store(reg, reg == PIRModbus.HighLimit ? (short)value : value) : value != 0xFF00)
+                    return Exception(req, 3);
+                if (fn == 5)
+                    latched = false;
+                reply.AddRange(new byte[] { req[2], req[3], req[4], req[5] });
+            }
+            else
+                return Exception(req, 1);
+            return Frame(reply);
+        }
+
+        private static byte[] Exception(byte[] req, byte code)
+        {
+            return Frame(new List<byte> { req[0], (byte)(req[1] | 0x80), code });
+        }
+
+        private static byte[] Frame(List<byte> reply)
+        {
+            ushort crc = PIRModbus.CRC16(reply.ToArray(), reply.Count);
+            reply.AddRange(new byte[] { (byte)crc, (byte)(crc >> 8) });
+            return reply.ToArray();
         }
 
         //x 100 to "+025.50"

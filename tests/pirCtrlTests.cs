@@ -132,8 +132,40 @@ namespace LANNOTRA
             Assert.Equal("", Find<Label>("lbAI").Text);
         }
 
+        [Fact]
+        public void Modbus_OpenStatusSetAlarmApplyClearLatch()
+        {
+            Module("PIR230", 1).hold = new short[] { 1, 3050, 7, 2, 5, 3 };
+            Open("PIR230", 1);
+            Assert.Equal("30.5", Find<TextBox>("txtAlarmLimit").Text);
+            Assert.Equal(1, Find<ComboBox>("cboAlarmMode").SelectedIndex);
+            Assert.Equal(5, Find<ComboBox>("cboRelayON").SelectedIndex);
+            ctrl.UpdateIOStatus(io);
+            Assert.Equal("0A5A [026.50]", Find<Label>("lbAI").Text);
+            Assert.Equal("1194 [045.00]", Find<Label>("lbHumidityVal").Text);
+            Assert.Equal("Relay ON [PIR]", Find<CheckBox>("ckPirRelay").Text);
+
+            Find<ComboBox>("cboAlarmMode").SelectedIndex = 2;
+            Find<TextBox>("txtAlarmLimit").Text = "25";
+            Find<Button>("btnSetAlarm").PerformClick();
+            Assert.Equal(new short[] { 2, 2500 }, new short[] { module.hold[0], module.hold[1] });
+            ctrl.UpdateIOStatus(io);
+            Assert.Equal("Alarm Latched", Find<Label>("lbAlarmStatus").Text);
+            Find<TextBox>("txtAlarmLimit").Text = "30";
+            Find<Button>("btnSetAlarm").PerformClick();
+            Find<Button>("btnClearLatch").PerformClick();
+            Assert.False(module.Alarm());
+
+            Find<ComboBox>("cboSensitivity").SelectedIndex = 9;
+            Find<ComboBox>("cboBuzzer").SelectedIndex = 1;
+            Find<ComboBox>("cboSensorOut").SelectedIndex = 0;
+            Find<Button>("btnPir").PerformClick();
+            Assert.Equal(new short[] { 9, 1 }, new short[] { module.hold[2], module.hold[5] });
+        }
+
         [Theory]
         [InlineData(0)]
+        [InlineData(1)]
         public void RefusedValue_ReturnsNonZero(short protocol)
         {
             Module("PIR230", protocol);

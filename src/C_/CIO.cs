@@ -50,6 +50,33 @@ namespace LANNOTRA
             return 0;
         }
 
+        //Modbus RTU: reads count items (0x02, 0x03, 0x04) or writes value (0x05, 0x06) at register of the module;
+        //result: the bits (0x02) or the signed first register (0x03, 0x04)
+        //0: valid reply, -1: no reply or a bad frame, else the exception code
+        public short SendModbus(ref CmdDebug cmd, byte function, int register, int value, out short result)
+        {
+            byte[] request = { (byte)address, function, (byte)(register >> 8), (byte)register, (byte)(value >> 8), (byte)value, 0, 0 };
+            ushort crc = PIRModbus.CRC16(request, 6);
+            request[6] = (byte)crc;
+            request[7] = (byte)(crc >> 8);
+            cmd.Command = BitConverter.ToString(request);
+            result = 0;
+            byte[] reply = Exchange(ref cmd, request, r => r.Count >= (r.Count < 3 ? 3 : r[1] > 0x80 ? 5 : function <= 4 ? 5 + r[2] : 8));
+            if (reply == null)
+                return -1;
+
+            cmd.Reply = BitConverter.ToString(reply);
+            if (reply[0] != address || (reply[1] & 0x7F) != function || PIRModbus.CRC16(reply, reply.Length) != 0)
+                return -1;
+            if (reply[1] > 0x80)
+                return reply[2];
+            if (function == 2)
+                result = reply[3];
+            else if (function <= 4)
+                result = (short)(reply[3] << 8 | reply[4]);
+            return 0;
+        }
+
         //Hex digits of a reply, from start on
         public static bool ParseHex(string data, int start, int length, ref short value)
         {
