@@ -13,19 +13,14 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 4, ch, 1, out iValue);
-            string data = null;
-            short ret = io.SendDCON(ref cmd, '#', ch.ToString(), ref data);
-            if (ret == 0 && !float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out fValue))
-                ret = 1;
-            return ret;
+            return SendDCON(io, ref cmd, '#', ch.ToString(), ref fValue);
         }
 
         public static short DisableAI_Alarm(CIO io, ref CmdDebug cmd, short ch, short hiLo)
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 6, PIRModbus.AlarmMode, 0, out _);
-            string data = null;
-            return io.SendDCON(ref cmd, '@', "DA", ref data);
+            return io.SendDCON(ref cmd, '@', "DA", out _);
         }
 
         //mode "M": momentary, "L": latch
@@ -33,8 +28,7 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 6, PIRModbus.AlarmMode, mode == "L" ? 2 : 1, out _);
-            string data = null;
-            return io.SendDCON(ref cmd, '@', "EA" + mode, ref data);
+            return io.SendDCON(ref cmd, '@', "EA" + mode, out _);
         }
 
         //The module has one alarm, the high limit, in °C (Modbus: x 100)
@@ -44,7 +38,7 @@ namespace LANNOTRA
                 return io.SendModbus(ref cmd, 6, PIRModbus.HighLimit, (int)Math.Round(value), out _);
             string data = null;
             string limit = (value < 0 ? "-" : "+") + Math.Abs(value).ToString("000." + new string('0', decimals), CultureInfo.InvariantCulture);
-            return io.SendDCON(ref cmd, '@', "HI" + limit, ref data);
+            return io.SendDCON(ref cmd, '@', "HI" + limit, out data);
         }
 
         public static short GetSimpleAI_AlarmLimit(CIO io, ref CmdDebug cmd, short ch, short hiLo, ref float value)
@@ -56,19 +50,14 @@ namespace LANNOTRA
                 value = limit;
                 return result;
             }
-            string data = null;
-            short ret = io.SendDCON(ref cmd, '@', "RH", ref data);
-            if (ret == 0 && !float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-                ret = 1;
-            return ret;
+            return SendDCON(io, ref cmd, '@', "RH", ref value);
         }
 
         public static short ClearAI_AlarmLatch(CIO io, ref CmdDebug cmd, short hiLo, short ch)
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 5, PIRModbus.ClearLatch, 0xFF00, out _);
-            string data = null;
-            return io.SendDCON(ref cmd, '@', "CHC0", ref data);
+            return io.SendDCON(ref cmd, '@', "CHC0", out _);
         }
 
         //mode 0: disabled, 1: momentary, 2: latch; relay 0: off, 1: on; inputs bit 0: PIR, bit 1: AC input
@@ -85,8 +74,8 @@ namespace LANNOTRA
                 inputs = (short)((bits >> PIRModbus.PIRInput & 1) | (bits >> PIRModbus.ACInput & 1) << 1);
                 return result;
             }
-            string data = null;
-            short ret = io.SendDCON(ref cmd, '@', "DI", ref data);
+            string data;
+            short ret = io.SendDCON(ref cmd, '@', "DI", out data);
             if (ret == 0 && !(CIO.ParseHex(data, 0, 1, ref mode) && CIO.ParseHex(data, 1, 2, ref relay) && CIO.ParseHex(data, 3, 2, ref inputs)))
                 ret = 1;
             return ret;
@@ -97,9 +86,19 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 2, PIRModbus.HighAlarm, 1, out on);
-            string data = null;
-            short ret = io.SendDCON(ref cmd, '@', "RAO", ref data);
+            string data;
+            short ret = io.SendDCON(ref cmd, '@', "RAO", out data);
             if (ret == 0 && !CIO.ParseHex(data, 0, 2, ref on))
+                ret = 1;
+            return ret;
+        }
+
+        //A DCON command whose reply is a value such as "+025.50"
+        private static short SendDCON(CIO io, ref CmdDebug cmd, char lead, string command, ref float value)
+        {
+            string data;
+            short ret = io.SendDCON(ref cmd, lead, command, out data);
+            if (ret == 0 && !float.TryParse(data, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 ret = 1;
             return ret;
         }

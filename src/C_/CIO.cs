@@ -32,8 +32,9 @@ namespace LANNOTRA
 
         //DCON: sends lead + AA + command + CR; data is the reply after "!AA" or ">"
         //0: valid reply, -1: no reply, 1: invalid reply ("?AA")
-        public short SendDCON(ref CmdDebug cmd, char lead, string command, ref string data)
+        public short SendDCON(ref CmdDebug cmd, char lead, string command, out string data)
         {
+            data = null;
             string aa = address.ToString("X2");
             cmd.Command = lead + aa + command;
             byte[] reply = Exchange(ref cmd, Encoding.ASCII.GetBytes(cmd.Command + "\r"), r => r[r.Count - 1] == '\r');

@@ -55,8 +55,8 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 3, register, 1, out value);
-            string data = null;
-            short ret = io.SendDCON(ref cmd, '$', "LC" + code + "C0", ref data);
+            string data;
+            short ret = io.SendDCON(ref cmd, '$', "LC" + code + "C0", out data);
             if (ret == 0 && !CIO.ParseHex(data, 0, data.Length, ref value))
                 ret = 1;
             return ret;
@@ -66,8 +66,7 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 6, register, value, out _);
-            string data = null;
-            return io.SendDCON(ref cmd, '$', "LC" + code + "C0" + value.ToString(format), ref data);
+            return io.SendDCON(ref cmd, '$', "LC" + code + "C0" + value.ToString(format), out _);
         }
     }
 }
