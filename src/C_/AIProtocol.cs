@@ -36,9 +36,8 @@ namespace LANNOTRA
         {
             if (io.useProtocol >= 1)
                 return io.SendModbus(ref cmd, 6, PIRModbus.HighLimit, (int)Math.Round(value), out _);
-            string data = null;
             string limit = (value < 0 ? "-" : "+") + Math.Abs(value).ToString("000." + new string('0', decimals), CultureInfo.InvariantCulture);
-            return io.SendDCON(ref cmd, '@', "HI" + limit, out data);
+            return io.SendDCON(ref cmd, '@', "HI" + limit, out _);
         }
 
         public static short GetSimpleAI_AlarmLimit(CIO io, ref CmdDebug cmd, short ch, short hiLo, ref float value)
