@@ -73,8 +73,11 @@ namespace LANNOTRA
         {
             Module("PIR230", 0);
             Open("PIR230", 0);
-            Find<ComboBox>("cboAlarmMode").SelectedIndex = 2;
+            Find<ComboBox>("cboAlarmMode").SelectedIndex = -1;
             Find<TextBox>("txtAlarmLimit").Text = "25";
+            Find<Button>("btnSetAlarm").PerformClick();
+            Assert.Equal(new short[] { 0, 2500 }, new short[] { module.hold[0], module.hold[1] });
+            Find<ComboBox>("cboAlarmMode").SelectedIndex = 2;
             Find<Button>("btnSetAlarm").PerformClick();
             Assert.Equal(new short[] { 2, 2500 }, new short[] { module.hold[0], module.hold[1] });
             ctrl.UpdateIOStatus(io);
@@ -87,6 +90,10 @@ namespace LANNOTRA
         {
             Module("PIR230", 0);
             Open("PIR230", 0);
+            Find<ComboBox>("cboBuzzer").SelectedIndex = -1;
+            Find<ComboBox>("cboSensorOut").SelectedIndex = 1;
+            Find<Button>("btnPir").PerformClick();
+            Assert.Equal(0, module.hold[5]);
             Find<ComboBox>("cboSensitivity").SelectedIndex = 9;
             Find<ComboBox>("cboLux").SelectedIndex = 4;
             Find<ComboBox>("cboRelayON").SelectedIndex = 15;

@@ -191,7 +191,7 @@ namespace LANNOTRA
                 ret = AIProtocol.DisableAI_Alarm(gIO, ref cmdTime, -1, -1);
             }
 
-            else
+            else if (AlarmMode > 0)
             {                
                 cmdTime = new CmdDebug("EnableSimpleAI_Alarm");
                 ret = AIProtocol.EnableSimpleAI_Alarm(gIO, ref cmdTime, a[AlarmMode]);
@@ -410,7 +410,8 @@ namespace LANNOTRA
             short mode = (short)(pS * 2 + pV);
 
             cmdTime = new CmdDebug("Set");
-            ret = DIOProtocol.SetPIR_BuzzerMode(gIO, ref cmdTime, mode);
+            if (pV >= 0 && pS >= 0)
+                ret = DIOProtocol.SetPIR_BuzzerMode(gIO, ref cmdTime, mode);
 
             LoadPIRConfig();
         }
