@@ -71,12 +71,12 @@ namespace LANNOTRA
         [Fact]
         public void SetAlarm_WritesModeAndLimit()
         {
-            Module("PIR230", 0);
+            Module("PIR230", 0).hold[0] = 1;
             Open("PIR230", 0);
             Find<ComboBox>("cboAlarmMode").SelectedIndex = -1;
             Find<TextBox>("txtAlarmLimit").Text = "25";
             Find<Button>("btnSetAlarm").PerformClick();
-            Assert.Equal(new short[] { 0, 2500 }, new short[] { module.hold[0], module.hold[1] });
+            Assert.Equal(new short[] { 1, 2500 }, new short[] { module.hold[0], module.hold[1] });
             Find<ComboBox>("cboAlarmMode").SelectedIndex = 2;
             Find<Button>("btnSetAlarm").PerformClick();
             Assert.Equal(new short[] { 2, 2500 }, new short[] { module.hold[0], module.hold[1] });
