@@ -1,5 +1,5 @@
 //Stand-in for one ICP DAS PIR-130 / PIR-230 module, which can't be had here (a device, not this project's code).
-//It plays the module on a TCP port of 127.0.0.1 in DCON or Modbus RTU (the map of src/C_/PIRModbus.cs),
+//It plays the module on a TCP port of 127.0.0.1 in DCON or Modbus RTU (the map of src/PIRModbus.cs),
 //computing every reply from its own state, and prints each request and its reply on a line (Modbus in hex).
 //It is not the module's firmware.
 //Start: mono PirModule.exe <port> <PIR130|PIR230> <address> <protocol 0: DCON, 1: Modbus RTU> <°C> <%RH> <PIR 0|1> <AC 0|1>
