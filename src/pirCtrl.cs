@@ -125,7 +125,7 @@ namespace LANNOTRA
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / (float)100.00);
+                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
                     else
                         lbAI.Text = string.Format("{0}", fType);
                 }
@@ -138,7 +138,7 @@ namespace LANNOTRA
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbHumidityVal.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / (float)100.00);
+                        lbHumidityVal.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
                     else
                         lbHumidityVal.Text = string.Format("{0}", fType);
                 }
@@ -155,7 +155,7 @@ namespace LANNOTRA
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / (float)100.00);
+                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
                     else
                         lbAI.Text = string.Format("{0}", fType);
                 }
