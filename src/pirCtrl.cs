@@ -102,45 +102,45 @@ namespace LANNOTRA
             short ch_no = 0;
             short wType = 0;
             CmdDebug cmdTime = new CmdDebug("ReadAI");
-            float fType = 0;
-            short iType = 0;
-            short ai_type_bInput = 0;
+            float fValue = 0;
+            short iValue = 0;
+            short dataFormat = 0;
 
             if (gIO.useProtocol >= 1)
-                ai_type_bInput = 2;
+                dataFormat = 2;
             else
-                ai_type_bInput = 0;
+                dataFormat = 0;
            
             if (gIO.module.ID == "PIR230")
             {
                 if (rdoC.Checked)
                 {
-                    ret = AIProtocol.ReadAI(io, ref cmdTime, 0, ai_type_bInput, wType, ref fType, ref iType);
+                    ret = AIProtocol.ReadAI(io, ref cmdTime, 0, dataFormat, wType, ref fValue, ref iValue);
                 }
 
                 else
                 {
-                    ret = AIProtocol.ReadAI(io, ref cmdTime, 1, ai_type_bInput, wType, ref fType, ref iType);
+                    ret = AIProtocol.ReadAI(io, ref cmdTime, 1, dataFormat, wType, ref fValue, ref iValue);
                 }
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
+                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iValue, iValue / 100f);
                     else
-                        lbAI.Text = string.Format("{0}", fType);
+                        lbAI.Text = string.Format("{0}", fValue);
                 }
                 else
                 {
                     lbAI.Text = "";
                 }
 
-                ret = AIProtocol.ReadAI(io, ref cmdTime, 2, ai_type_bInput, wType, ref fType, ref iType);
+                ret = AIProtocol.ReadAI(io, ref cmdTime, 2, dataFormat, wType, ref fValue, ref iValue);
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbHumidityVal.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
+                        lbHumidityVal.Text = string.Format("{0:X4} [{1:000.00}]", iValue, iValue / 100f);
                     else
-                        lbHumidityVal.Text = string.Format("{0}", fType);
+                        lbHumidityVal.Text = string.Format("{0}", fValue);
                 }
                 else
                 {
@@ -151,13 +151,13 @@ namespace LANNOTRA
             }
             else
             {
-                ret = AIProtocol.ReadAI(io, ref cmdTime, ch_no, ai_type_bInput, wType, ref fType, ref iType);
+                ret = AIProtocol.ReadAI(io, ref cmdTime, ch_no, dataFormat, wType, ref fValue, ref iValue);
                 if (ret == 0)
                 {
                     if (gIO.useProtocol >= 1)
-                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iType, iType / 100f);
+                        lbAI.Text = string.Format("{0:X4} [{1:000.00}]", iValue, iValue / 100f);
                     else
-                        lbAI.Text = string.Format("{0}", fType);
+                        lbAI.Text = string.Format("{0}", fValue);
                 }
                 else
                 {
