@@ -53,8 +53,6 @@ namespace LANNOTRA
         private Label lbAC;
         private Label lbACStatus;
 
-        private bool actived = false;
-
         public pirCtrl(CIO io, bool ifOffline)
         {
             //取得組件的版本資訊
@@ -177,7 +175,7 @@ namespace LANNOTRA
 
         private void UpdateAlarmConfig()
         {
-            float lfhAlarmLimit =0, lflAlarmLimit = 0;
+            float lfhAlarmLimit =0;
             short AlarmMode = 0;
             string[] a = new string[] { "D", "M", "L" };
 
@@ -214,13 +212,9 @@ namespace LANNOTRA
         public short GetAlarmConfig()
         {
             short ret = 0;
-            float hi = 0;
             float fhAlarmLimit = 0;   
-            short pV = 0;      
 
-            CmdDebug cmdTime = new CmdDebug("");          
-            
-            cmdTime = new CmdDebug("Get_High_AlarmLimit");
+            CmdDebug cmdTime = new CmdDebug("Get_High_AlarmLimit");
             ret = AIProtocol.GetSimpleAI_AlarmLimit(gIO, ref cmdTime, -1, 1, ref fhAlarmLimit);
             if (ret == 0)
             {
@@ -424,7 +418,6 @@ namespace LANNOTRA
         private void btnClearLatch_Click(object sender, EventArgs e)
         {
             short ret = -1;
-            short pV = 0;
 
             CmdDebug cmdTime = new CmdDebug("Set");
             ret = AIProtocol.ClearAI_AlarmLatch(gIO, ref cmdTime, 1, -1);
