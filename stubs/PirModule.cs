@@ -125,11 +125,11 @@ namespace LANNOTRA
             if (req[0] == '@')
             {
                 if (c == "EAM" || c == "EAL" || c == "DA")
-                    return Store(0, c == "DA" ? 0 : c == "EAM" ? 1 : 2) ? ok : "?" + aa;
+                    return Store(PIRModbus.AlarmMode, c == "DA" ? 0 : c == "EAM" ? 1 : 2) ? ok : "?" + aa;
                 if (c.StartsWith("HI") && float.TryParse(c.Substring(2), NumberStyles.Float, CultureInfo.InvariantCulture, out limit))
-                    return Store(1, (int)Math.Round(limit * 100)) ? ok : "?" + aa;
+                    return Store(PIRModbus.HighLimit, (int)Math.Round(limit * 100)) ? ok : "?" + aa;
                 if (c == "RH")
-                    return ok + Dcon(hold[1]);
+                    return ok + Dcon(hold[PIRModbus.HighLimit]);
                 if (c == "CHC0")
                 {
                     latched = false;
@@ -138,14 +138,14 @@ namespace LANNOTRA
                 if (c == "RAO")
                     return ok + (Alarm() ? "01" : "00") + "00";
                 if (c == "DI")
-                    return ok + hold[0] + (Relay() ? "01" : "00") + ((pir ? 1 : 0) | (ac ? 2 : 0)).ToString("X2");
+                    return ok + hold[PIRModbus.AlarmMode] + (Relay() ? "01" : "00") + ((pir ? 1 : 0) | (ac ? 2 : 0)).ToString("X2");
             }
             if (req[0] == '$' && c.Length >= 5 && c.StartsWith("LC") && c.Substring(3, 2) == "C0")
             {
                 int set = "B579".IndexOf(c[2]), get = "C68A".IndexOf(c[2]);
                 if (get >= 0 && c.Length == 5)
-                    return ok + hold[2 + get].ToString(get == 2 ? "X2" : "X1");
-                if (set >= 0 && c.Length == (set == 2 ? 7 : 6) && int.TryParse(c.Substring(5), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) && Store(2 + set, value))
+                    return ok + hold[PIRModbus.Sensitivity + get].ToString(get == 2 ? "X2" : "X1");
+                if (set >= 0 && c.Length == (set == 2 ? 7 : 6) && int.TryParse(c.Substring(5), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) && Store(PIRModbus.Sensitivity + set, value))
                     return ok;
             }
             return "?" + aa;
@@ -230,7 +230,7 @@ namespace LANNOTRA
         private bool Store(int reg, int value)
         {
             int[] max = { 2, short.MaxValue, 9, 4, 15, ID == "PIR230" ? 3 : 1 };
-            if (value < (reg == 1 ? short.MinValue : 0) || value > max[reg])
+            if (value < (reg == PIRModbus.HighLimit ? short.MinValue : 0) || value > max[reg])
                 return false;
             hold[reg] = (short)value;
             return true;
@@ -239,12 +239,12 @@ namespace LANNOTRA
         //The high alarm is active while enabled and the temperature is over the limit; in latch mode until cleared
         private void Update()
         {
-            latched = hold[0] == 2 && (latched || Inputs()[0] > hold[1]);
+            latched = hold[PIRModbus.AlarmMode] == 2 && (latched || Inputs()[0] > hold[PIRModbus.HighLimit]);
         }
 
         public bool Alarm()
         {
-            return hold[0] != 0 && (latched || Inputs()[0] > hold[1]);
+            return hold[PIRModbus.AlarmMode] != 0 && (latched || Inputs()[0] > hold[PIRModbus.HighLimit]);
         }
 
         public bool Relay()
