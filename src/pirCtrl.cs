@@ -177,7 +177,7 @@ namespace LANNOTRA
         {
             float lfhAlarmLimit =0;
             short AlarmMode = 0;
-            string[] a = new string[] { "D", "M", "L" };
+            string[] modes = new string[] { "D", "M", "L" };
 
             short ret = -1;
             CmdDebug cmdTime = new CmdDebug("");  
@@ -192,7 +192,7 @@ namespace LANNOTRA
             else if (AlarmMode > 0)
             {                
                 cmdTime = new CmdDebug("EnableSimpleAI_Alarm");
-                ret = AIProtocol.EnableSimpleAI_Alarm(gIO, ref cmdTime, a[AlarmMode]);
+                ret = AIProtocol.EnableSimpleAI_Alarm(gIO, ref cmdTime, modes[AlarmMode]);
             }
             
             if (gIO.useProtocol == 0)
